@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+
+namespace GARTARO.C1.Cloud.Fetcher
+{
+	public interface ISimpleTokenProvider
+	{
+		/// <summary>
+		/// Settings may be omitted, defaulting to null.
+		/// </summary>
+		Task<string> GetAccessToken(TokenProviderSettings argSettings = null);
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using StatusInfo = GARTARO.C1.IdentityManagement.ActivationResults.ActivationResponseEnum;
+using System.Threading.Tasks;
+using GARTARO.C1.IdentityManagement.ResponseMessages;
+
+namespace GARTARO.C1.Cloud.Fetcher
+{
+	public interface ITokenFetcher
+	{
+		/// <summary>
+		/// Outcome is delivered through argSuccess or argError; the flag controls whether a login
+		/// dialog may appear.
+		/// </summary>
+		Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess, Action<StatusInfo> argError, bool argShowLoginDialogIfNeeded = true);
+	}
+}
