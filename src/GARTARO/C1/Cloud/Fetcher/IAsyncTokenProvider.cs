@@ -6,9 +6,9 @@ namespace GARTARO.C1.Cloud.Fetcher
 	public interface IAsyncTokenProvider
 	{
 		/// <summary>
-		/// Both parameters are optional; null settings and null timeout are allowed by the
+		/// Both parameters are optional: default settings and a null timeout are allowed by the
 		/// signature.
 		/// </summary>
-		Task<string> GetAccessTokenAsync(TokenProviderSettings argSettings = null, TimeSpan? argTimeout = null);
+		Task<string> GetAccessTokenAsync(TokenProviderSettings argSettings = default, TimeSpan? argTimeout = null);
 	}
 }

@@ -5,8 +5,8 @@ namespace GARTARO.C1.Cloud.Fetcher
 	public interface ISimpleTokenProvider
 	{
 		/// <summary>
-		/// Settings may be omitted, defaulting to null.
+		/// Settings may be omitted, defaulting to the default settings.
 		/// </summary>
-		Task<string> GetAccessToken(TokenProviderSettings argSettings = null);
+		Task<string> GetAccessToken(TokenProviderSettings argSettings = default);
 	}
 }

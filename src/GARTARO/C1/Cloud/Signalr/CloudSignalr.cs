@@ -78,14 +78,14 @@ namespace GARTARO.C1.Cloud.Signalr
         private void OnMessage(object argMessage)
         {
             m_messageBusProvider.Broadcast(new COLiveSignalrEventMessage(
-              COLiveSignalrEventMessage.SignalrEvent.Message,
+              COLiveSignalrEventMessage.SignalrEvent.MessageReceived,
               argMessage));
         }
 
         private Task OnReconnect(string argConnectionId)
         {
             m_messageBusProvider.Broadcast(new COLiveSignalrEventMessage(
-              COLiveSignalrEventMessage.SignalrEvent.Reconnected,
+              COLiveSignalrEventMessage.SignalrEvent.Reconnect,
               null));
             return Task.CompletedTask;
         }
@@ -101,7 +101,7 @@ namespace GARTARO.C1.Cloud.Signalr
             if (argError != null)
             {
                 m_messageBusProvider.Broadcast(new COLiveSignalrEventMessage(
-                  COLiveSignalrEventMessage.SignalrEvent.ConnectionFailure,
+                  COLiveSignalrEventMessage.SignalrEvent.MessageError,
                   CloudFetcherError.Disconnected));
             }
 

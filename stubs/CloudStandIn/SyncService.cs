@@ -1,0 +1,144 @@
+// Stand-in for the cloud services: the album sync service and the blob storage it hands out
+// URLs for, its state kept in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BriviVel.Cloud.Sync.V1;
+using Google.Protobuf;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace CloudStandIn
+{
+    public class SyncService
+    {
+        private const string c_blobPath = "/blobs/";
+        private const string c_blobTypeHeader = "x-ms-blob-type";
+        private const string c_blockBlob = "BlockBlob";
+
+        private readonly List<Album> m_albums = new List<Album>();
+        private readonly HashSet<string> m_submittedAlbums = new HashSet<string>();
+        private readonly List<Variant> m_variants = new List<Variant>();
+        private readonly Dictionary<string, byte[]> m_blobs = new Dictionary<string, byte[]>();
+        private readonly object m_lock = new object();
+
+        public void Map(WebApplication argApp)
+        {
+            Post<AlbumListRequest>(argApp, "/api/v2/albums/list/", AlbumList);
+            Post<AlbumCreateRequest>(argApp, "/api/v1/album/create/", AlbumCreate);
+            Post<AlbumSubmitRequest>(argApp, "/api/v1/album/submit/", AlbumSubmit);
+            Post<VariantsStateRequest>(argApp, "/api/v1/variants/state/", VariantsState);
+            Post<VariantUploadRequest>(argApp, "/api/v1/variant/upload/", VariantUpload);
+            Post<BlobUploadRequest>(argApp, "/api/v1/blob/upload/", BlobUpload);
+            argApp.MapPut(c_blobPath + "{**name}", PutBlob);
+            argApp.MapGet(c_blobPath + "{**name}", GetBlob);
+        }
+
+        /// <summary>
+        /// Maps a POST whose body is TRequest: 401 without a bearer token, otherwise the handler
+        /// gets the request and the HTTP request, one call at a time.
+        /// </summary>
+        private void Post<TRequest>(WebApplication argApp, string argPath, Func<TRequest, HttpRequest, IResult> argHandler)
+            where TRequest : IMessage<TRequest>, new()
+        {
+            argApp.MapPost(argPath, async (HttpRequest request) =>
+            {
+                if (ProtoJson.BearerToken(request) == null)
+                {
+                    return Results.Unauthorized();
+                }
+                TRequest message = await ProtoJson.Read<TRequest>(request);
+                lock (m_lock)
+                {
+                    return argHandler(message, request);
+                }
+            });
+        }
+
+        private IResult AlbumList(AlbumListRequest argRequest, HttpRequest argHttp)
+        {
+            var response = new AlbumListResponse();
+            response.Albums.AddRange(m_albums);
+            return ProtoJson.Ok(response);
+        }
+
+        private IResult AlbumCreate(AlbumCreateRequest argRequest, HttpRequest argHttp)
+        {
+            Album album = argRequest.Album ?? new Album();
+            if (m_albums.Any(a => a.Uuid == album.Uuid))
+            {
+                return Results.Conflict();
+            }
+            m_albums.Add(album);
+            return ProtoJson.Ok(new AlbumCreateResponse());
+        }
+
+        private IResult AlbumSubmit(AlbumSubmitRequest argRequest, HttpRequest argHttp)
+        {
+            if (!m_albums.Any(a => a.Uuid == argRequest.Uuid))
+            {
+                return Results.NotFound();
+            }
+            m_submittedAlbums.Add(argRequest.Uuid);
+            return ProtoJson.Ok(new AlbumSubmitResponse());
+        }
+
+        private IResult VariantsState(VariantsStateRequest argRequest, HttpRequest argHttp)
+        {
+            var response = new VariantsStateResponse();
+            response.Variants.AddRange(m_variants.Where(v => v.Album == argRequest.Album));
+            return ProtoJson.Ok(response);
+        }
+
+        /// <summary>
+        /// Adds the variant to its album, replacing an earlier upload of the same variant.
+        /// </summary>
+        private IResult VariantUpload(VariantUploadRequest argRequest, HttpRequest argHttp)
+        {
+            Variant variant = argRequest.Variant ?? new Variant();
+            if (!m_albums.Any(a => a.Uuid == variant.Album))
+            {
+                return Results.NotFound();
+            }
+            m_variants.RemoveAll(v => v.Uuid == variant.Uuid);
+            m_variants.Add(variant);
+            return ProtoJson.Ok(new VariantUploadResponse());
+        }
+
+        /// <summary>
+        /// Answers the URL on this server where the blob is to be put.
+        /// </summary>
+        private IResult BlobUpload(BlobUploadRequest argRequest, HttpRequest argHttp)
+        {
+            string name = Uri.EscapeDataString(argRequest.Uuid) + "/" + Uri.EscapeDataString(argRequest.Filename);
+            return ProtoJson.Ok(new BlobUploadResponse { Url = StandInServer.UrlFor(argHttp, c_blobPath + name) });
+        }
+
+        private async Task<IResult> PutBlob(HttpRequest argRequest, string name)
+        {
+            if (argRequest.Headers[c_blobTypeHeader].ToString() != c_blockBlob)
+            {
+                return Results.BadRequest();
+            }
+            using (var body = new MemoryStream())
+            {
+                await argRequest.Body.CopyToAsync(body);
+                lock (m_lock)
+                {
+                    m_blobs[name] = body.ToArray();
+                }
+            }
+            return Results.Created();
+        }
+
+        private IResult GetBlob(string name)
+        {
+            lock (m_lock)
+            {
+                return m_blobs.TryGetValue(name, out byte[] blob) ? Results.Bytes(blob, "application/octet-stream") : Results.NotFound();
+            }
+        }
+    }
+}
