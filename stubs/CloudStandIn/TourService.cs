@@ -21,7 +21,7 @@ namespace CloudStandIn
 
         public TourService()
         {
-            m_catalogue = JArray.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, c_catalogueFile)));
+            m_catalogue = (JArray)JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, c_catalogueFile)))["tours"];
         }
 
         public void Map(WebApplication argApp)

@@ -35,9 +35,9 @@ namespace GARTARO.C1.Cloud.Tests
         private readonly List<CloudFetcherError> m_errors = new List<CloudFetcherError>();
         private int m_reconnects;
 
-        public void Connect(SignalR argSignalR) => m_connected.Add(argSignalR);
+        void ICloudSignalr.Connect(SignalR argSignalR) => m_connected.Add(argSignalR);
 
-        public void Dispose()
+        void IDisposable.Dispose()
         {
         }
 
@@ -84,11 +84,11 @@ namespace GARTARO.C1.Cloud.Tests
         private int m_httpExceptions;
         private int m_genericExceptions;
 
-        public void LogTourFetchError(HttpStatusCode argStatusCode, string argResponseMessage) => m_statuses.Add(argStatusCode);
+        void ITourFetcherErrorLogger.LogTourFetchError(HttpStatusCode argStatusCode, string argResponseMessage) => m_statuses.Add(argStatusCode);
 
-        public void LogHttpRequestException(HttpRequestException argHttpRequestException) => m_httpExceptions++;
+        void ITourFetcherErrorLogger.LogHttpRequestException(HttpRequestException argHttpRequestException) => m_httpExceptions++;
 
-        public void LogGenericException(Exception argException) => m_genericExceptions++;
+        void ITourFetcherErrorLogger.LogGenericException(Exception argException) => m_genericExceptions++;
 
         private class Info : InfoProvider, ITourFetcherInfoProvider
         {
