@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
-using System.Threading.Tasks;
 using BriviVel.Cloud;
 using Google.Protobuf;
 using Microsoft.AspNetCore.Builder;
@@ -36,45 +35,23 @@ namespace CloudStandIn
 
         public void Map(WebApplication argApp)
         {
-            Post<CreateRequest>(argApp, "/api/v1/session/create/", Create);
-            Post<ResumeRequest>(argApp, "/api/v1/session/resume/", Resume);
-            Post<ResumeRequest>(argApp, "/api/v1/session/hydrate/", Resume);
-            Post<UpdateRequest>(argApp, "/api/v1/session/update/", Update);
-            Post<DeleteRequest>(argApp, "/api/v1/session/delete/", Delete);
-            Post<CloudSessionListRequest>(argApp, "/api/v1/sessions/list/", List);
-            Post<EmitRequest>(argApp, "/api/v1/emit/", Emit);
-            Post<MessagesRequest>(argApp, "/api/v1/session/messages/", Messages);
-            Post<StateRequest>(argApp, "/api/v1/session/state/", State);
-            Post<CollectionStatusRequest>(argApp, "/api/v1/collection/status/", CollectionStatus);
-            Post<BulkSessionCreateRequest>(argApp, "/api/v1/bulk/session/create/", BulkCreate);
-            Post<ProjectCreateRequest>(argApp, "/api/v1/project/create/", ProjectCreate);
-            Post<ProjectListRequest>(argApp, "/api/v1/projects/list/", ProjectList);
-            Post<ProjectStatusRequest>(argApp, "/api/v1/project/status/", ProjectStatus);
-            Post<ProjectDeleteRequest>(argApp, "/api/v1/project/delete/", ProjectDelete);
+            ProtoJson.MapPost<CreateRequest>(argApp, "/api/v1/session/create/", m_lock, Create);
+            ProtoJson.MapPost<ResumeRequest>(argApp, "/api/v1/session/resume/", m_lock, Resume);
+            ProtoJson.MapPost<ResumeRequest>(argApp, "/api/v1/session/hydrate/", m_lock, Resume);
+            ProtoJson.MapPost<UpdateRequest>(argApp, "/api/v1/session/update/", m_lock, Update);
+            ProtoJson.MapPost<DeleteRequest>(argApp, "/api/v1/session/delete/", m_lock, Delete);
+            ProtoJson.MapPost<CloudSessionListRequest>(argApp, "/api/v1/sessions/list/", m_lock, List);
+            ProtoJson.MapPost<EmitRequest>(argApp, "/api/v1/emit/", m_lock, Emit);
+            ProtoJson.MapPost<MessagesRequest>(argApp, "/api/v1/session/messages/", m_lock, Messages);
+            ProtoJson.MapPost<StateRequest>(argApp, "/api/v1/session/state/", m_lock, State);
+            ProtoJson.MapPost<CollectionStatusRequest>(argApp, "/api/v1/collection/status/", m_lock, CollectionStatus);
+            ProtoJson.MapPost<BulkSessionCreateRequest>(argApp, "/api/v1/bulk/session/create/", m_lock, BulkCreate);
+            ProtoJson.MapPost<ProjectCreateRequest>(argApp, "/api/v1/project/create/", m_lock, ProjectCreate);
+            ProtoJson.MapPost<ProjectListRequest>(argApp, "/api/v1/projects/list/", m_lock, ProjectList);
+            ProtoJson.MapPost<ProjectStatusRequest>(argApp, "/api/v1/project/status/", m_lock, ProjectStatus);
+            ProtoJson.MapPost<ProjectDeleteRequest>(argApp, "/api/v1/project/delete/", m_lock, ProjectDelete);
             Thumbnail(argApp, "/api/v1/session/{uuid}/thumbnail/", argUuid => m_sessions.Any(s => s.Uuid == argUuid));
             Thumbnail(argApp, "/api/v1/project/{uuid}/thumbnail/", argUuid => m_projects.Any(p => p.Uuid == argUuid));
-        }
-
-        /// <summary>
-        /// Maps a POST whose body is TRequest: 401 without a bearer token, otherwise the handler
-        /// gets the request, the caller's email and the HTTP request, one call at a time.
-        /// </summary>
-        private void Post<TRequest>(WebApplication argApp, string argPath, Func<TRequest, string, HttpRequest, IResult> argHandler)
-            where TRequest : IMessage<TRequest>, new()
-        {
-            argApp.MapPost(argPath, async (HttpRequest request) =>
-            {
-                string token = ProtoJson.BearerToken(request);
-                if (token == null)
-                {
-                    return Results.Unauthorized();
-                }
-                TRequest message = await ProtoJson.Read<TRequest>(request);
-                lock (m_lock)
-                {
-                    return argHandler(message, ProtoJson.EmailOf(token), request);
-                }
-            });
         }
 
         private void Thumbnail(WebApplication argApp, string argPath, Func<string, bool> argExists)
@@ -188,7 +165,7 @@ namespace CloudStandIn
             {
                 message.Uuid = Guid.NewGuid().ToString();
             }
-            message.CreatedAt = Now();
+            message.CreatedAt = DateTime.UtcNow.ToString("o");
             message.CloudSessionUuid = session.Uuid;
             message.CreatedBy = new User { Email = argCaller };
             m_messages[session.Uuid].Add(message);
@@ -375,11 +352,6 @@ namespace CloudStandIn
                 { ProtoJson.c_emailClaim, argCaller },
                 { "cloud_session_uuid", argSession.Uuid }
             });
-        }
-
-        private static string Now()
-        {
-            return DateTime.UtcNow.ToString("o");
         }
     }
 }

@@ -9,6 +9,7 @@ using System.Security.Claims;
 using System.Threading.Tasks;
 using GARTARO.C1.IdentityManagement;
 using Google.Protobuf;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 
 namespace CloudStandIn
@@ -26,6 +27,29 @@ namespace CloudStandIn
             {
                 return s_parser.Parse<T>(await reader.ReadToEndAsync());
             }
+        }
+
+        /// <summary>
+        /// Maps a POST whose body is TRequest: 401 without a bearer token, otherwise the handler
+        /// gets the request, the caller's email and the HTTP request, one call at a time under the
+        /// lock.
+        /// </summary>
+        public static void MapPost<TRequest>(WebApplication argApp, string argPath, object argLock,
+            Func<TRequest, string, HttpRequest, IResult> argHandler) where TRequest : IMessage<TRequest>, new()
+        {
+            argApp.MapPost(argPath, async (HttpRequest request) =>
+            {
+                string token = BearerToken(request);
+                if (token == null)
+                {
+                    return Results.Unauthorized();
+                }
+                TRequest message = await Read<TRequest>(request);
+                lock (argLock)
+                {
+                    return argHandler(message, EmailOf(token), request);
+                }
+            });
         }
 
         public static IResult Ok(IMessage argMessage)

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using BriviVel.Cloud.Sync.V1;
-using Google.Protobuf;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 
@@ -26,45 +25,24 @@ namespace CloudStandIn
 
         public void Map(WebApplication argApp)
         {
-            Post<AlbumListRequest>(argApp, "/api/v2/albums/list/", AlbumList);
-            Post<AlbumCreateRequest>(argApp, "/api/v1/album/create/", AlbumCreate);
-            Post<AlbumSubmitRequest>(argApp, "/api/v1/album/submit/", AlbumSubmit);
-            Post<VariantsStateRequest>(argApp, "/api/v1/variants/state/", VariantsState);
-            Post<VariantUploadRequest>(argApp, "/api/v1/variant/upload/", VariantUpload);
-            Post<BlobUploadRequest>(argApp, "/api/v1/blob/upload/", BlobUpload);
+            ProtoJson.MapPost<AlbumListRequest>(argApp, "/api/v2/albums/list/", m_lock, AlbumList);
+            ProtoJson.MapPost<AlbumCreateRequest>(argApp, "/api/v1/album/create/", m_lock, AlbumCreate);
+            ProtoJson.MapPost<AlbumSubmitRequest>(argApp, "/api/v1/album/submit/", m_lock, AlbumSubmit);
+            ProtoJson.MapPost<VariantsStateRequest>(argApp, "/api/v1/variants/state/", m_lock, VariantsState);
+            ProtoJson.MapPost<VariantUploadRequest>(argApp, "/api/v1/variant/upload/", m_lock, VariantUpload);
+            ProtoJson.MapPost<BlobUploadRequest>(argApp, "/api/v1/blob/upload/", m_lock, BlobUpload);
             argApp.MapPut(c_blobPath + "{**name}", PutBlob);
             argApp.MapGet(c_blobPath + "{**name}", GetBlob);
         }
 
-        /// <summary>
-        /// Maps a POST whose body is TRequest: 401 without a bearer token, otherwise the handler
-        /// gets the request and the HTTP request, one call at a time.
-        /// </summary>
-        private void Post<TRequest>(WebApplication argApp, string argPath, Func<TRequest, HttpRequest, IResult> argHandler)
-            where TRequest : IMessage<TRequest>, new()
-        {
-            argApp.MapPost(argPath, async (HttpRequest request) =>
-            {
-                if (ProtoJson.BearerToken(request) == null)
-                {
-                    return Results.Unauthorized();
-                }
-                TRequest message = await ProtoJson.Read<TRequest>(request);
-                lock (m_lock)
-                {
-                    return argHandler(message, request);
-                }
-            });
-        }
-
-        private IResult AlbumList(AlbumListRequest argRequest, HttpRequest argHttp)
+        private IResult AlbumList(AlbumListRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             var response = new AlbumListResponse();
             response.Albums.AddRange(m_albums);
             return ProtoJson.Ok(response);
         }
 
-        private IResult AlbumCreate(AlbumCreateRequest argRequest, HttpRequest argHttp)
+        private IResult AlbumCreate(AlbumCreateRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             Album album = argRequest.Album ?? new Album();
             if (m_albums.Any(a => a.Uuid == album.Uuid))
@@ -75,7 +53,7 @@ namespace CloudStandIn
             return ProtoJson.Ok(new AlbumCreateResponse());
         }
 
-        private IResult AlbumSubmit(AlbumSubmitRequest argRequest, HttpRequest argHttp)
+        private IResult AlbumSubmit(AlbumSubmitRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             if (!m_albums.Any(a => a.Uuid == argRequest.Uuid))
             {
@@ -85,7 +63,7 @@ namespace CloudStandIn
             return ProtoJson.Ok(new AlbumSubmitResponse());
         }
 
-        private IResult VariantsState(VariantsStateRequest argRequest, HttpRequest argHttp)
+        private IResult VariantsState(VariantsStateRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             var response = new VariantsStateResponse();
             response.Variants.AddRange(m_variants.Where(v => v.Album == argRequest.Album));
@@ -95,7 +73,7 @@ namespace CloudStandIn
         /// <summary>
         /// Adds the variant to its album, replacing an earlier upload of the same variant.
         /// </summary>
-        private IResult VariantUpload(VariantUploadRequest argRequest, HttpRequest argHttp)
+        private IResult VariantUpload(VariantUploadRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             Variant variant = argRequest.Variant ?? new Variant();
             if (!m_albums.Any(a => a.Uuid == variant.Album))
@@ -110,7 +88,7 @@ namespace CloudStandIn
         /// <summary>
         /// Answers the URL on this server where the blob is to be put.
         /// </summary>
-        private IResult BlobUpload(BlobUploadRequest argRequest, HttpRequest argHttp)
+        private IResult BlobUpload(BlobUploadRequest argRequest, string argCaller, HttpRequest argHttp)
         {
             string name = Uri.EscapeDataString(argRequest.Uuid) + "/" + Uri.EscapeDataString(argRequest.Filename);
             return ProtoJson.Ok(new BlobUploadResponse { Url = StandInServer.UrlFor(argHttp, c_blobPath + name) });
