@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Security.Claims;
 using System.Threading;
 using System.Threading.Tasks;
 using GARTARO.C1.Cloud.Fetcher;
@@ -39,11 +37,6 @@ namespace GARTARO.C1.Cloud.Tests
             Assert.False(succeeded);
             Assert.NotNull(error);
             return error;
-        }
-
-        public static string Jwt(params (string Type, string Value)[] argClaims)
-        {
-            return new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(claims: argClaims.Select(c => new Claim(c.Type, c.Value))));
         }
     }
 

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BriviVel.Cloud;
+using CloudStandIn;
 using GARTARO.C1.Cloud.BriviVelLive;
 using GARTARO.C1.Cloud.Fetcher;
 using GARTARO.C1.IdentityManagement.ActivationResults;
@@ -156,7 +157,7 @@ namespace GARTARO.C1.Cloud.Tests
         public async Task ClientName_IsReplacedByTheTokensEmail()
         {
             var handler = new RecordingHandler(HttpStatusCode.OK);
-            string token = Callbacks.Jwt(("email", "someone@example.com"));
+            string token = ProtoJson.UnsignedToken(new Dictionary<string, string> { { "email", "someone@example.com" } });
 
             await Callbacks.Succeeds<UpdateResponse>((s, e) => Fetcher(handler, token).Update(new UpdateRequest(), s, e));
             await Callbacks.Succeeds<byte[]>((s, e) => Fetcher(handler, token).Thumbnail("s", s, e, default));

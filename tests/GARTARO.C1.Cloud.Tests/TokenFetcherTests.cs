@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using CloudStandIn;
 using GARTARO.C1.Cloud.Fetcher;
 using GARTARO.C1.IdentityManagement;
 using GARTARO.C1.IdentityManagement.ActivationResults;
@@ -26,7 +27,7 @@ namespace GARTARO.C1.Cloud.Tests
 
         private static string TokenWithResource(string argResource)
         {
-            return Callbacks.Jwt((TokenRequestKeys.ResourceUUIDClaimKey, argResource));
+            return ProtoJson.UnsignedToken(new Dictionary<string, string> { { TokenRequestKeys.ResourceUUIDClaimKey, argResource } });
         }
 
         [Fact]
