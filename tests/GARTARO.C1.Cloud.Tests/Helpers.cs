@@ -160,12 +160,15 @@ namespace GARTARO.C1.Cloud.Tests
     }
 
     /// <summary>
-    /// A token fetcher factory whose fetchers answer with the token, or with the error when set.
+    /// A token fetcher factory whose fetchers answer with the token, or with the error when set, or
+    /// throw the exception once one is set.
     /// </summary>
     public class FixedTokenFetcherFactory : ITokenFetcherFactory, ITokenFetcher
     {
         private readonly string m_token;
         private readonly ActivationResponseEnum? m_error;
+
+        public Exception Throws { get; set; }
 
         public FixedTokenFetcherFactory(string argToken, ActivationResponseEnum? argError = null)
         {
@@ -180,6 +183,10 @@ namespace GARTARO.C1.Cloud.Tests
         public Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess,
             Action<ActivationResponseEnum> argError, bool argShowLoginDialogIfNeeded = true)
         {
+            if (Throws != null)
+            {
+                throw Throws;
+            }
             if (m_error is ActivationResponseEnum error)
             {
                 argError(error);

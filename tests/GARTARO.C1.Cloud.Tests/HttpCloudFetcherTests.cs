@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using BriviVel.Cloud;
 using CloudStandIn;
@@ -103,6 +104,46 @@ namespace GARTARO.C1.Cloud.Tests
             Assert.Equal(argExpected, (await FailedUpdate(Fetcher(handler, argTokenError: argTokenError))).ErrorCode);
             Assert.Equal(argExpected, (await Callbacks.Fails<byte[]>((s, e) => Fetcher(handler, argTokenError: argTokenError).Thumbnail("s", s, e, default))).ErrorCode);
             Assert.Empty(handler.Requests);
+        }
+
+        [Fact]
+        public async Task ThrowingTokenFetch_IsReportedAndSendsNoStaleToken()
+        {
+            var handler = new RecordingHandler(HttpStatusCode.OK);
+            var tokens = new FixedTokenFetcherFactory("token");
+            var fetcher = new LiveFetcher(handler.Client(), tokens, new InfoProvider());
+            await Callbacks.Succeeds<UpdateResponse>((s, e) => fetcher.Update(new UpdateRequest(), s, e));
+            tokens.Throws = new InvalidOperationException("token cache");
+
+            Assert.Equal(ErrorCode.unknown, (await FailedUpdate(fetcher)).ErrorCode);
+            Assert.Equal(ErrorCode.unknown, (await Callbacks.Fails<byte[]>((s, e) => fetcher.Thumbnail("s", s, e, default))).ErrorCode);
+            Assert.Single(handler.Requests);
+        }
+
+        /// <summary>
+        /// Answers only by ending when the request is cancelled.
+        /// </summary>
+        private class HangingHandler : HttpMessageHandler
+        {
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage argRequest, CancellationToken argCancellationToken)
+            {
+                await Task.Delay(Timeout.Infinite, argCancellationToken);
+                return null;
+            }
+        }
+
+        [Fact]
+        public async Task ClientTimeout_IsReportedButTheCallersCancellationIsNot()
+        {
+            var client = new HttpClient(new HangingHandler()) { BaseAddress = new Uri("http://cloud.test/"), Timeout = TimeSpan.FromMilliseconds(50) };
+            var fetcher = new LiveFetcher(client, new FixedTokenFetcherFactory("token"), new InfoProvider());
+
+            Assert.Equal(ErrorCode.unknown, (await FailedUpdate(fetcher)).ErrorCode);
+            Assert.Equal(ErrorCode.unknown, (await Callbacks.Fails<byte[]>((s, e) => fetcher.Thumbnail("s", s, e, default))).ErrorCode);
+
+            int calls = 0;
+            await fetcher.List(new CloudSessionListRequest(), r => calls++, e => calls++, new CancellationToken(true));
+            Assert.Equal(0, calls);
         }
 
         [Fact]

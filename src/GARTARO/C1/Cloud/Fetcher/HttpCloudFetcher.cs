@@ -86,10 +86,10 @@ namespace GARTARO.C1.Cloud.Fetcher
 
                 await PostExecute(argRequest, argPath, argOnSuccess, argOnError, argCancelationToken, argAnalyticsCustomHeader);
             }
-            catch (OperationCanceledException ex)
+            catch (OperationCanceledException ex) when (argCancelationToken.IsCancellationRequested)
             {
-                // On cancellation neither callback runs. The caller only sees the returned task
-                // complete.
+                // On the caller's cancellation neither callback runs. The caller only sees the
+                // returned task complete. The HttpClient's own timeout goes to argOnError.
                 Log.LogLine(Log.TraceLevel.Info, Log.TraceTag.None, ex.Message);
             }
             catch (Exception ex)
@@ -144,7 +144,7 @@ namespace GARTARO.C1.Cloud.Fetcher
                     }
                 }
             }
-            catch (OperationCanceledException ex)
+            catch (OperationCanceledException ex) when (argCancellationToken.IsCancellationRequested)
             {
                 Log.LogLine(Log.TraceLevel.Info, Log.TraceTag.None, ex.Message);
             }
@@ -201,6 +201,7 @@ namespace GARTARO.C1.Cloud.Fetcher
             }
             catch (Exception)
             {
+                success = false;
                 argOnError.Invoke(ActivationResponseEnum.LoginFailed);
             }
 
