@@ -20,6 +20,7 @@ using GARTARO.C1.Framework.Messaging;
 using GARTARO.C1.IdentityManagement.ActivationResults;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using LiveSignalr = GARTARO.C1.Cloud.BriviVelLive.Signalr.CloudSignalr;
 using SignalrEvent = GARTARO.C1.Core.Messaging.ModelMessages.COLiveSignalrEventMessage.SignalrEvent;
 
 namespace GARTARO.C1.Cloud.Tests
@@ -72,6 +73,59 @@ namespace GARTARO.C1.Cloud.Tests
             Assert.Single(m_connected);
             Assert.Equal("m1", Assert.Single(m_messages).Uuid);
             Assert.Empty(handler.Requests);
+        }
+    }
+
+    /// <summary>
+    /// A hub connection whose start fails, through both CloudSignalr classes.
+    /// </summary>
+    [Collection(StandInCollection.Name)]
+    public class SignalrStartTests
+    {
+        private readonly StandInFixture m_fixture;
+        private readonly List<CloudFetcherError> m_errors = new List<CloudFetcherError>();
+
+        public SignalrStartTests(StandInFixture argFixture)
+        {
+            m_fixture = argFixture;
+        }
+
+        private SignalR NoHub => new SignalR { Url = new Uri(m_fixture.Server.BaseAddress, "no-hub").ToString() };
+
+        private void OnError(CloudFetcherError argError)
+        {
+            lock (m_errors) m_errors.Add(argError);
+        }
+
+        private async Task<CloudFetcherError[]> ErrorsOnceThereAre(int argCount)
+        {
+            for (int wait = 0; wait < 50 && m_errors.Count < argCount; wait++)
+            {
+                await Task.Delay(100);
+            }
+            lock (m_errors) return m_errors.ToArray();
+        }
+
+        [Fact]
+        public async Task FailedStart_IsReportedAndTheNextConnectStartsAfresh()
+        {
+            using var fetcher = m_fixture.LiveFetcher();
+            CloudSignalr.GetInstance(m_fixture.MessageBusProvider).Dispose();
+
+            fetcher.SetupSignalR(NoHub, null, OnError, null);
+            await ErrorsOnceThereAre(1);
+            fetcher.SetupSignalR(NoHub, null, OnError, null);
+
+            Assert.Equal(new[] { CloudFetcherError.Disconnected, CloudFetcherError.Disconnected }, await ErrorsOnceThereAre(2));
+        }
+
+        [Fact]
+        public async Task OlderConnection_FailedStartReachesTheErrorCallback()
+        {
+            using var signalr = new LiveSignalr(NoHub, m => { }, OnError, () => { });
+            signalr.Start();
+
+            Assert.Equal(new[] { CloudFetcherError.Disconnected }, await ErrorsOnceThereAre(1));
         }
     }
 

@@ -68,8 +68,18 @@ namespace GARTARO.C1.Cloud.Signalr
                 connection.Closed += OnClosed;
 
                 // The connection is stored before start completes, so concurrent Connect calls see
-                // it and return.
-                _ = connection.StartAsync();
+                // it and return. A failed start is handled like a close caused by an error, once the
+                // connection is stored and unless another has replaced it.
+                _ = connection.StartAsync().ContinueWith(argStart =>
+                {
+                    lock (mutexStart)
+                    {
+                        if (m_connection == connection)
+                        {
+                            OnClosed(argStart.Exception);
+                        }
+                    }
+                }, TaskContinuationOptions.OnlyOnFaulted);
                 
                 m_connection = connection;
             }

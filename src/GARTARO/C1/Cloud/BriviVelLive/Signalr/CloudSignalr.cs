@@ -48,9 +48,10 @@ namespace GARTARO.C1.Cloud.BriviVelLive.Signalr
 		}
 
 		/// <summary>
-		/// Fire and forget: the start task is not awaited, so a failed start is not seen here.
+		/// The start task is not awaited; a failed start is reported like a close caused by an
+		/// error.
 		/// </summary>
-		public void Start() => m_connection.StartAsync();
+		public void Start() => m_connection.StartAsync().ContinueWith(argStart => m_onClosed(argStart.Exception), TaskContinuationOptions.OnlyOnFaulted);
 
 		public void Stop()
 		{
