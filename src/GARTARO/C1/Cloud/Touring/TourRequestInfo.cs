@@ -9,8 +9,8 @@ namespace GARTARO.C1.Cloud.Touring
     public class TourRequestInfo
     {
         public const string c_baseURL = "https://segmentation.service.example/";
-        private const string c_getTourPath = "api/v1/guided-tour/retrieve ";
-        private const string c_getSpecificTourPath = "api/v1/guided-tour/retrieve-specific ";
+        private const string c_getTourPath = "api/v1/guided-tour/retrieve";
+        private const string c_getSpecificTourPath = "api/v1/guided-tour/retrieve-specific";
         // path info
         public const string GetTourPath = c_baseURL + c_getTourPath;
         public const string GetSpecificTourPath = c_baseURL + c_getSpecificTourPath;
