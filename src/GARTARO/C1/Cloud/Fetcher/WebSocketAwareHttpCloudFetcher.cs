@@ -82,8 +82,8 @@ namespace GARTARO.C1.Cloud.Fetcher
 
 			await base.Resume(argRequest, argResumeResponse =>
 			{
-				// Unlike Create, this replaces m_signalr without disposing the connection it held
-				// before.
+				// As in Create, any earlier connection is disposed before it is replaced.
+				m_signalr?.Dispose();
 				m_signalr = m_signalrFactory(argResumeResponse.Signalr, onMessage, argOnError, argOnReconnect);
 				m_signalr?.Start();
 				argOnSuccess(argResumeResponse);
