@@ -116,14 +116,14 @@ namespace GARTARO.C1.Cloud.BriviVelLive
                 m_accessToken = argResponse.AccessToken;
                 argOnSuccess(argResponse);
             };
-            await Post(argRequest, "api/v1/session/create/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_createPath, onSuccess,
                 argOnError, fetcher, argAnalyticsCustomHeader);
         }
 
         public async Task ProjectCreate(ProjectCreateRequest argRequest, Action<ProjectCreateResponse> argOnSuccess, Action<CloudFetcherError> argOnError, Dictionary<string, string> argAnalyticsCustomHeader = null)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/project/create/", argOnSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_projectCreatePath, argOnSuccess,
                 argOnError, fetcher, argAnalyticsCustomHeader);
         }
 
@@ -139,7 +139,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
                 argOnSuccess(argResponse);
             };
 
-            await Post(argRequest, "api/v1/session/resume/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_resumePath, onSuccess,
                 argOnError, fetcher, argAnalyticsCustomHeader);
         }
 
@@ -154,7 +154,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
                 argOnSuccess(argResponse);
             };
 
-            await Post(argRequest, "api/v1/session/hydrate/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_hydratePath, onSuccess,
                 argOnError, fetcher);
         }
 
@@ -173,7 +173,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
                 argOnSuccess(argResponse);
             };
 
-            await Post(argRequest, "api/v1/session/delete/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_deletePath, onSuccess,
                 argOnError, fetcher, argAnalyticsCustomHeader);
         }
         
@@ -182,7 +182,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
 
-            await Post(argRequest, "api/v1/project/delete/", argOnSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_projectDeletePath, argOnSuccess,
                 argOnError, fetcher, argAnalyticsCustomHeader);
         }
 
@@ -190,7 +190,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/session/update/", argOnSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_updatePath, argOnSuccess,
                 argOnError, fetcher);
         }
 
@@ -198,21 +198,21 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/emit/", argOnSuccess, argOnError, fetcher);
+            await Post(argRequest, LiveConfig.ApiConstants.c_emitPath, argOnSuccess, argOnError, fetcher);
         }
 
         public async Task State(StateRequest argRequest, Action<StateResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/session/state/", argOnSuccess, argOnError, fetcher);
+            await Post(argRequest, LiveConfig.ApiConstants.c_statePath, argOnSuccess, argOnError, fetcher);
         }
 
         public async Task Messages(MessagesRequest argRequest, Action<MessagesResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/session/messages/", argOnSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_messagesPath, argOnSuccess,
                 argOnError, fetcher);
         }
 
@@ -230,7 +230,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
 
             // A null analytics header is passed explicitly so the cancellation token lands in the
             // right parameter.
-            await Post(argRequest, "api/v1/sessions/list/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_listPath, onSuccess,
                 argOnError, fetcher, null, argCancelationToken);
         }
         
@@ -244,7 +244,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
                 argOnSuccess(argResponse);
             };
 
-            await Post(argRequest, "api/v1/projects/list/", onSuccess,
+            await Post(argRequest, LiveConfig.ApiConstants.c_projectListPath, onSuccess,
                 argOnError, fetcher, null, argCancelationToken);
         }
 
@@ -254,7 +254,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
             // The uuid is placed into the path without escaping, so it must not contain characters
             // that are special in URLs.
-            await Get($"api/v1/session/{argLiveSessionUuid}/thumbnail/", argOnSuccess, argOnError, argCancellationToken,
+            await Get(string.Format(LiveConfig.ApiConstants.c_thumbnailPath, argLiveSessionUuid), argOnSuccess, argOnError, argCancellationToken,
                 fetcher);
         }
 
@@ -262,7 +262,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             Action<CloudFetcherError> argOnError, CancellationToken argCancellationToken)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Get($"api/v1/project/{argLiveProjectUuid}/thumbnail/", argOnSuccess, argOnError, argCancellationToken,
+            await Get(string.Format(LiveConfig.ApiConstants.c_projectThumbnailPath, argLiveProjectUuid), argOnSuccess, argOnError, argCancellationToken,
                 fetcher);
         }
 
@@ -270,21 +270,21 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherWithForceRefresh();
-            await Post(argRequest, "api/v1/collection/status/", argOnSuccess, argOnError, fetcher);
+            await Post(argRequest, LiveConfig.ApiConstants.c_collectionStatusPath, argOnSuccess, argOnError, fetcher);
         }
         
         public async Task ProjectStatus(ProjectStatusRequest argRequest, Action<ProjectStatusResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherWithForceRefresh();
-            await Post(argRequest, "api/v1/project/status/", argOnSuccess, argOnError, fetcher);
+            await Post(argRequest, LiveConfig.ApiConstants.c_projectStatusPath, argOnSuccess, argOnError, fetcher);
         }
 
         public async Task BulkCreate(BulkSessionCreateRequest argRequest, Action<BulkSessionCreateResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError)
         {
             var fetcher = m_tokenFetcherFactory.CreateFetcherNoForceRefresh();
-            await Post(argRequest, "api/v1/bulk/session/create/", argOnSuccess, argOnError, fetcher);
+            await Post(argRequest, LiveConfig.ApiConstants.c_bulkCreatePath, argOnSuccess, argOnError, fetcher);
         }
 
         /// <summary>
