@@ -31,34 +31,34 @@ namespace GARTARO.C1.Cloud.CloudSync
             // Album list and album create use the force-refresh fetcher, which reports a claim
             // mismatch as a corrupted cache instead of retrying. The other endpoints use the
             // non-forcing fetcher, which does one forced retry on a mismatch.
-            await Post(argRequest, "/api/v2/albums/list/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherWithForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_albumListPath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherWithForceRefresh(), argCancelationToken: argCancelationToken);
         }
 
         public async Task VariantsState(VariantsStateRequest argRequest, Action<VariantsStateResponse> argOnSuccess, Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken = default)
         {
             // The route versions differ among endpoints: the album list is v2 and the rest are v1.
             // Each path must match the version the server exposes.
-            await Post(argRequest, "/api/v1/variants/state/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_variantsStatePath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
         }
 
         public async Task AlbumCreate(AlbumCreateRequest argRequest, Action<AlbumCreateResponse> argOnSuccess, Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken = default)
         {
-            await Post(argRequest, "/api/v1/album/create/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherWithForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_albumCreatePath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherWithForceRefresh(), argCancelationToken: argCancelationToken);
         }
 
         public async Task AlbumSubmit(AlbumSubmitRequest argRequest, Action<AlbumSubmitResponse> argOnSuccess, Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken = default)
         {
-            await Post(argRequest, "/api/v1/album/submit/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_albumSubmitPath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
         }
 
         public async Task BlobUpload(BlobUploadRequest argRequest, Action<BlobUploadResponse> argOnSuccess, Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken = default)
         {
-            await Post(argRequest, "/api/v1/blob/upload/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_blobUploadPath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
         }
 
         public async Task VariantUpload(VariantUploadRequest argRequest, Action<VariantUploadResponse> argOnSuccess, Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken = default)
         {
-            await Post(argRequest, "/api/v1/variant/upload/", argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
+            await Post(argRequest, SyncConfig.ApiConstants.c_variantUploadPath, argOnSuccess, argOnError, m_tokenFetcherFactory.CreateFetcherNoForceRefresh(), argCancelationToken: argCancelationToken);
         }
     }
 
