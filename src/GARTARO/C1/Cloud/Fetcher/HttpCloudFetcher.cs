@@ -117,7 +117,7 @@ namespace GARTARO.C1.Cloud.Fetcher
                 {
                     if (!string.IsNullOrEmpty(m_accessToken))
                     {
-                        httpRequestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", m_accessToken);
+                        httpRequestMessage.Headers.Authorization = new AuthenticationHeaderValue(Config.ApiConstants.c_authenticationBearerHeader, m_accessToken);
                         // Once a token carries an email, that email replaces the client name and
                         // stays even if later tokens have none.
                         m_clientName = (m_tokenParser.GetEmailFromToken(m_accessToken) ?? m_clientName);
@@ -126,8 +126,8 @@ namespace GARTARO.C1.Cloud.Fetcher
 
                     // A GET has no content, so the identity headers go on the request itself. In
                     // PostExecute they go on the content.
-                    httpRequestMessage.Headers.Add("x-co-client-principal-id", m_clientId);
-                    httpRequestMessage.Headers.Add("x-co-client-principal-name", m_clientName);
+                    httpRequestMessage.Headers.Add(Config.ApiConstants.c_clientIdHeader, m_clientId);
+                    httpRequestMessage.Headers.Add(Config.ApiConstants.c_clientNameHeader, m_clientName);
                     var httpRequestMessageTask = m_httpClient.SendAsync(httpRequestMessage, argCancellationToken);
 
                     using (var responseMessage = await httpRequestMessageTask)
@@ -220,19 +220,19 @@ namespace GARTARO.C1.Cloud.Fetcher
                     // Without a token the request goes out with no Authorization header.
                     if (!string.IsNullOrEmpty(m_accessToken))
                     {
-                        httpRequestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", m_accessToken);
+                        httpRequestMessage.Headers.Authorization = new AuthenticationHeaderValue(Config.ApiConstants.c_authenticationBearerHeader, m_accessToken);
                         m_clientName = (m_tokenParser.GetEmailFromToken(m_accessToken) ?? m_clientName);
                     }
 
-                    content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                    content.Headers.Add("x-co-client-principal-id", m_clientId);
-                    content.Headers.Add("x-co-client-principal-name", m_clientName);
+                    content.Headers.ContentType = new MediaTypeHeaderValue(Config.ApiConstants.c_contentTypeJson);
+                    content.Headers.Add(Config.ApiConstants.c_clientIdHeader, m_clientId);
+                    content.Headers.Add(Config.ApiConstants.c_clientNameHeader, m_clientName);
                     var encodedAnalyticsCustomHeader = EncodedAnalyticsCustomHeader(argAnalyticsCustomHeader);
                     // A null dictionary adds no header. An empty dictionary still sends one: "{}"
                     // encodes to "e30=".
                     if (!string.IsNullOrEmpty(encodedAnalyticsCustomHeader))
                     {
-                        content.Headers.Add("x-co-analytics", encodedAnalyticsCustomHeader);
+                        content.Headers.Add(Config.ApiConstants.c_analyticsCustomHeader, encodedAnalyticsCustomHeader);
                     }
                     httpRequestMessage.Content = content;
                     var httpRequestMessageTask = m_httpClient.SendAsync(httpRequestMessage, argCancelationToken);
@@ -263,10 +263,10 @@ namespace GARTARO.C1.Cloud.Fetcher
             string errorRefID = string.Empty;
 
             // With no x-azure-ref header the result is empty, even if x-co-ref is present.
-            if (argResponseHeaders.TryGetValues("x-azure-ref", out IEnumerable<string> azureRefSet) && azureRefSet != null)
+            if (argResponseHeaders.TryGetValues(Config.ApiConstants.c_azureRefIDHeader, out IEnumerable<string> azureRefSet) && azureRefSet != null)
             {
                 errorRefID = azureRefSet.FirstOrDefault() ?? string.Empty;
-                if (argResponseHeaders.TryGetValues("x-co-ref", out IEnumerable<string> CcRefSet))
+                if (argResponseHeaders.TryGetValues(Config.ApiConstants.c_coRefIDHeader, out IEnumerable<string> CcRefSet))
                 {
                     // For example, x-azure-ref "abc" and x-co-ref "xyz" give "abc / xyz". A null
                     // x-co-ref value gives "abc / ".

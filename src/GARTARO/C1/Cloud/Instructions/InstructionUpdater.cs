@@ -38,7 +38,7 @@ namespace GARTARO.C1.Cloud.Instructions
             {
                 using (var request = new HttpRequestMessage(HttpMethod.Post, InstructionRequestInfo.UPDATE_INSTRUCTION_PATH))
                 {
-                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", argAccessToken);
+                    request.Headers.Authorization = new AuthenticationHeaderValue(Config.ApiConstants.c_authenticationBearerHeader, argAccessToken);
                     request.Content = new StringContent(argRequestJson);
                     var response = await m_client.SendAsync(request);
 

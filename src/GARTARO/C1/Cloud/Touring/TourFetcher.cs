@@ -52,7 +52,7 @@ namespace GARTARO.C1.Cloud.Touring
             {
                 using (var request = new HttpRequestMessage(HttpMethod.Post, url))
                 {
-                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", argAccessToken);
+                    request.Headers.Authorization = new AuthenticationHeaderValue(Config.ApiConstants.c_authenticationBearerHeader, argAccessToken);
                     request.Content = new StringContent(argRequestJson);
                     var response = await m_client.SendAsync(request);
 
