@@ -17,8 +17,8 @@ namespace GARTARO.C1.Cloud
             public const string c_analyticsCustomHeader = "x-co-analytics";
 
             /// <summary>
-            /// Kept equal to the timeout on the shared live HttpClient; changing one without the
-            /// other makes them disagree.
+            /// The timeout of the shared live and sync HttpClients; the blob HttpClient takes the
+            /// download one.
             /// </summary>
             public const int c_defaultRequestTimeoutInSeconds  = 240;
             public const int c_downloadFileRequestTimeoutInSeconds = 120;

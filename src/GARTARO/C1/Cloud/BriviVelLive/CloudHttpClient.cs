@@ -12,7 +12,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
 		public static HttpClient HttpClient = new HttpClient
 		{
 			BaseAddress = new Uri("https://live.photo-sessions.example/"),
-			Timeout = TimeSpan.FromSeconds(240)
+			Timeout = TimeSpan.FromSeconds(Config.ApiConstants.c_defaultRequestTimeoutInSeconds)
 		};
 	}
 }

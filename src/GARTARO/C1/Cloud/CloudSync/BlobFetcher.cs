@@ -83,7 +83,7 @@ namespace GARTARO.C1.Cloud.CloudSync
         /// </summary>
         public static HttpClient HttpClient = new HttpClient()
         {
-            Timeout = TimeSpan.FromSeconds(120)
+            Timeout = TimeSpan.FromSeconds(Config.ApiConstants.c_downloadFileRequestTimeoutInSeconds)
         };
     }
 }

@@ -72,7 +72,7 @@ namespace GARTARO.C1.Cloud.CloudSync
         public static HttpClient HttpClient = new HttpClient()
         {
             BaseAddress = new Uri("https://sync.service.example"),
-            Timeout = TimeSpan.FromSeconds(240)
+            Timeout = TimeSpan.FromSeconds(Config.ApiConstants.c_defaultRequestTimeoutInSeconds)
         };
     }
 }
