@@ -299,23 +299,23 @@ namespace GARTARO.C1.Cloud.Fetcher
         /// </summary>
         private ErrorCode GetErrorCode(HttpStatusCode argStatusCode)
         {
-            switch ((int) argStatusCode)
+            switch (argStatusCode)
             {
-                case 401:
+                case HttpStatusCode.Unauthorized:
                     return ErrorCode.unauthorized;
-                case 402:
+                case HttpStatusCode.PaymentRequired:
                     return ErrorCode.paymentRequired;
-                case 403:
+                case HttpStatusCode.Forbidden:
                     return ErrorCode.denied;
-                case 404:
+                case HttpStatusCode.NotFound:
                     return ErrorCode.notFound;
-                case 409:
+                case HttpStatusCode.Conflict:
                     return ErrorCode.conflict;
-                case 422:
+                case HttpStatusCode.UnprocessableEntity:
                     return ErrorCode.unprocessableEntity;
-                case 426:
+                case HttpStatusCode.UpgradeRequired:
                     return ErrorCode.upgradeRequired;
-                case 428:
+                case HttpStatusCode.PreconditionRequired:
                     return ErrorCode.preconditionRequired;
                 default:
                     return ErrorCode.server;
