@@ -61,7 +61,7 @@ namespace GARTARO.C1.Cloud.Fetcher
             // every other outcome has already been reported or succeeded.
             bool showWarningDialog = true;
 
-            Dictionary<string, string> argExtraParams = new Dictionary<string, string>
+            Dictionary<string, string> extraParams = new Dictionary<string, string>
             {
                 { TokenRequestKeys.RegistrationKey, argRegistrationKey},
                 { TokenRequestKeys.ClientVersion, B2CConfig.ClientMajorMinorVersionString}
@@ -71,11 +71,11 @@ namespace GARTARO.C1.Cloud.Fetcher
             // equals one of the two keys above.
             foreach (var kvp in m_claims)
             {
-                argExtraParams.Add(kvp.Key, kvp.Value);
+                extraParams.Add(kvp.Key, kvp.Value);
             }
 
             var tokenParams = new TokenParameters()
-                .WithExtraQueryParameters(argExtraParams)
+                .WithExtraQueryParameters(extraParams)
                 .WithScopes(m_scopes);
 
             await m_tokenProvider.AcquireTokenSilentAsync(validateClaims, tokenParams,
