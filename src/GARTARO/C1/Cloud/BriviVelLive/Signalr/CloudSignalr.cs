@@ -26,7 +26,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive.Signalr
 
 			// The reconnect callback runs on the thread pool, so slow caller code does not hold up
 			// the connection's event.
-			m_onReconnect = async argstring => await Task.Run(argOnReconnect);
+			m_onReconnect = async argConnectionId => await Task.Run(argOnReconnect);
 
 			// A null error means the connection was closed on purpose, so only a close caused by
 			// an error is reported as Disconnected.
