@@ -160,9 +160,9 @@ namespace GARTARO.C1.Cloud.Fetcher
         /// </summary>
         private void HandleException(Exception argException, Action<CloudFetcherError> argOnError)
         {
-            if (argException.InnerException is WebException innerExceptionwebException)
+            if (argException.InnerException is WebException innerWebException)
             {
-                switch (innerExceptionwebException.Status)
+                switch (innerWebException.Status)
                 {
                     case WebExceptionStatus.NameResolutionFailure:
                     case WebExceptionStatus.ConnectFailure:
@@ -266,11 +266,11 @@ namespace GARTARO.C1.Cloud.Fetcher
             if (argResponseHeaders.TryGetValues(Config.ApiConstants.c_azureRefIDHeader, out IEnumerable<string> azureRefSet) && azureRefSet != null)
             {
                 errorRefID = azureRefSet.FirstOrDefault() ?? string.Empty;
-                if (argResponseHeaders.TryGetValues(Config.ApiConstants.c_coRefIDHeader, out IEnumerable<string> CcRefSet))
+                if (argResponseHeaders.TryGetValues(Config.ApiConstants.c_coRefIDHeader, out IEnumerable<string> coRefSet))
                 {
                     // For example, x-azure-ref "abc" and x-co-ref "xyz" give "abc / xyz". A null
                     // x-co-ref value gives "abc / ".
-                    errorRefID = string.Join(" / ", errorRefID, CcRefSet.FirstOrDefault());
+                    errorRefID = string.Join(" / ", errorRefID, coRefSet.FirstOrDefault());
                 }
             }
 
@@ -289,8 +289,8 @@ namespace GARTARO.C1.Cloud.Fetcher
                 return string.Empty;
             }
 
-            string ss = JsonConvert.SerializeObject(argAnalyticsCustomHeader, Formatting.None);
-            return Convert.ToBase64String (Encoding.UTF8.GetBytes(ss));
+            string serializedHeader = JsonConvert.SerializeObject(argAnalyticsCustomHeader, Formatting.None);
+            return Convert.ToBase64String (Encoding.UTF8.GetBytes(serializedHeader));
         }
 
         /// <summary>
