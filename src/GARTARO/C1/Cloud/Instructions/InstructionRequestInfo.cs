@@ -20,7 +20,7 @@ namespace GARTARO.C1.Cloud.Instructions
         /// </summary>
         public static string GenerateUpdateRequestJsonBody(string argTourID, InstructionResult argResult)
         {
-            var dictionaryNew = new Dictionary<string, object>
+            var requestDictionary = new Dictionary<string, object>
             {
                 { c_instructionKey, argTourID },
                 { c_typeKey, argResult }
@@ -29,7 +29,7 @@ namespace GARTARO.C1.Cloud.Instructions
             JsonSerializerSettings settings = new JsonSerializerSettings();
             settings.Converters.Add(new StringEnumConverter());
 
-            return JsonConvert.SerializeObject(dictionaryNew, Formatting.Indented, settings);
+            return JsonConvert.SerializeObject(requestDictionary, Formatting.Indented, settings);
         }
     }
 }
