@@ -17,7 +17,7 @@ namespace GARTARO.C1.Cloud.Touring
         // body info
         private const string c_isTrialKey = "isTrial";
         private const string c_trialDaysLeftKey = "trialDaysLeft";
-        private const string c_languageCode = "languageCode";
+        private const string c_languageCodeKey = "languageCode";
         private const string c_platformKey = "platform";
         private const string c_situationKey = "situation";
         private const string c_applicationVariantKey = "applicationVariant";
@@ -45,7 +45,7 @@ namespace GARTARO.C1.Cloud.Touring
             return new Dictionary<string, object>
             {
                 { c_isTrialKey, argInfoProvider.IsTrial },
-                { c_languageCode, argInfoProvider.UiCulture },
+                { c_languageCodeKey, argInfoProvider.UiCulture },
                 { c_trialDaysLeftKey, argInfoProvider.TrialDaysLeft },
                 { c_platformKey, argInfoProvider.Platform },
                 { c_situationKey, argInfoProvider.TourRequest.Situation.ToString() },
