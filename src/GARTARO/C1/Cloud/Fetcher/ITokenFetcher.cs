@@ -1,5 +1,5 @@
 using System;
-using StatusInfo = GARTARO.C1.IdentityManagement.ActivationResults.ActivationResponseEnum;
+using GARTARO.C1.IdentityManagement.ActivationResults;
 using System.Threading.Tasks;
 using GARTARO.C1.IdentityManagement.ResponseMessages;
 
@@ -11,6 +11,6 @@ namespace GARTARO.C1.Cloud.Fetcher
 		/// Outcome is delivered through argSuccess or argError; the flag controls whether a login
 		/// dialog may appear.
 		/// </summary>
-		Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess, Action<StatusInfo> argError, bool argShowLoginDialogIfNeeded = true);
+		Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess, Action<ActivationResponseEnum> argError, bool argShowLoginDialogIfNeeded = true);
 	}
 }
