@@ -28,9 +28,8 @@ namespace GARTARO.C1.Cloud.Signalr
         {
             lock (mutex)
             {
-                CloudSignalr _this = instance ?? new CloudSignalr(argMessageBusProvider);
-                instance = _this;
-                return _this;
+                instance ??= new CloudSignalr(argMessageBusProvider);
+                return instance;
             }
         }
 
