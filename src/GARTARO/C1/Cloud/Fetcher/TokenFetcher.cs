@@ -226,8 +226,7 @@ namespace GARTARO.C1.Cloud.Fetcher
 
             var identityResponse = await m_tokenProvider.InteractiveTokenRequest(error =>
             {
-                IdentityErrorInfo errorObj = error;
-                if (errorObj.ActivationResponseCode == ActivationResponseEnum.NotMatchProfileId)
+                if (error.ActivationResponseCode == ActivationResponseEnum.NotMatchProfileId)
                 {
                     m_showIdentityErrorMessage();
                 }
