@@ -128,9 +128,7 @@ namespace GARTARO.C1.Cloud.Fetcher
                     // PostExecute they go on the content.
                     httpRequestMessage.Headers.Add(Config.ApiConstants.c_clientIdHeader, m_clientId);
                     httpRequestMessage.Headers.Add(Config.ApiConstants.c_clientNameHeader, m_clientName);
-                    var httpRequestMessageTask = m_httpClient.SendAsync(httpRequestMessage, argCancellationToken);
-
-                    using (var responseMessage = await httpRequestMessageTask)
+                    using (var responseMessage = await m_httpClient.SendAsync(httpRequestMessage, argCancellationToken))
                     {
                         if (!responseMessage.IsSuccessStatusCode)
                         {
@@ -235,9 +233,7 @@ namespace GARTARO.C1.Cloud.Fetcher
                         content.Headers.Add(Config.ApiConstants.c_analyticsCustomHeader, encodedAnalyticsCustomHeader);
                     }
                     httpRequestMessage.Content = content;
-                    var httpRequestMessageTask = m_httpClient.SendAsync(httpRequestMessage, argCancelationToken);
-
-                    using (var responseMessage = await httpRequestMessageTask)
+                    using (var responseMessage = await m_httpClient.SendAsync(httpRequestMessage, argCancelationToken))
                     {
                         if (!responseMessage.IsSuccessStatusCode)
                         {
