@@ -46,7 +46,6 @@ namespace GARTARO.C1.Cloud.Instructions
                     // as 204, returns false.
                     if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        string instructionResponse = response.Content.ReadAsStringAsync().Result;
                         m_logger?.LogLineApplication("CompleteInstructionServiceCallAsync Successful");
                         return true;
                     }
@@ -59,7 +58,7 @@ namespace GARTARO.C1.Cloud.Instructions
             {
                 // Every exception, including timeouts and cancellation, ends as false after
                 // logging.
-                m_logger?.LogExceptionAndDebugFailApplication(e, $"Unexpected error. ");
+                m_logger?.LogExceptionAndDebugFailApplication(e, "Unexpected error. ");
                 return false;
             }
         }
