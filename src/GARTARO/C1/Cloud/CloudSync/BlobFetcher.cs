@@ -20,15 +20,15 @@ namespace GARTARO.C1.Cloud.CloudSync
         }
 
         /// <summary>
-        /// Despite the name, argOutputSystemFolderPath is opened as a file. An existing file is
-        /// truncated. On failure the file is left behind, possibly partly written.
+        /// An existing file is truncated. On failure the file is left behind, possibly partly
+        /// written.
         /// </summary>
-        public async Task<string> Download(string argFileUrl, string argOutputSystemFolderPath, CancellationToken argCancellationToken = default)
+        public async Task<string> Download(string argFileUrl, string argOutputFilePath, CancellationToken argCancellationToken = default)
         {
-            using (FileStream systemFileStream = new FileStream(argOutputSystemFolderPath, FileMode.Create, FileAccess.Write))
+            using (FileStream fileStream = new FileStream(argOutputFilePath, FileMode.Create, FileAccess.Write))
             {
-                await Download(argFileUrl, systemFileStream, argCancellationToken);
-                return argOutputSystemFolderPath;
+                await Download(argFileUrl, fileStream, argCancellationToken);
+                return argOutputFilePath;
             }
         }
 
@@ -49,9 +49,9 @@ namespace GARTARO.C1.Cloud.CloudSync
             }
         }
 
-        public async Task Upload(string argFileUrl, string argFilePath, CancellationToken argCancellationToken = default)
+        public async Task Upload(string argFileUrl, string argInputFilePath, CancellationToken argCancellationToken = default)
         {
-            using (FileStream fileStream = new FileStream(argFilePath, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStream = new FileStream(argInputFilePath, FileMode.Open, FileAccess.Read))
             {
                 await Upload(argFileUrl, fileStream, argCancellationToken);
             }
