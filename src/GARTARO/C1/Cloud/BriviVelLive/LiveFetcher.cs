@@ -26,23 +26,23 @@ namespace GARTARO.C1.Cloud.BriviVelLive
         Task Create(CreateRequest argRequest, Action<CreateResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError, Action<Message> argOnMessage,
             Action argOnReconnect,
-            Dictionary<string, string> argCustomAnalyticsHeader = null);
+            Dictionary<string, string> argAnalyticsCustomHeader = null);
 
         Task ProjectCreate(ProjectCreateRequest argRequest, Action<ProjectCreateResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError, Dictionary<string, string> argAnalyticsCustomHeader = null);
         
         Task Resume(ResumeRequest argRequest, Action<ResumeResponse> argOnSuccess, Action<CloudFetcherError> argOnError,
             Action<Message> argOnMessage,
-            Action argOnReconnect, Dictionary<string, string> argCustomAnalyticsHeader = null);
+            Action argOnReconnect, Dictionary<string, string> argAnalyticsCustomHeader = null);
 
         Task Hydrate(ResumeRequest argRequest, Action<ResumeResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError);
 
         Task Delete(DeleteRequest argRequest, Action<DeleteResponse> argOnSuccess, Action<CloudFetcherError> argOnError,
-            Dictionary<string, string> argCustomAnalyticsHeader = null);
+            Dictionary<string, string> argAnalyticsCustomHeader = null);
         
         Task ProjectDelete(ProjectDeleteRequest argRequest, Action<ProjectDeleteResponse> argOnSuccess,
-            Action<CloudFetcherError> argOnError, Dictionary<string, string> argCustomAnalyticsHeader = null);
+            Action<CloudFetcherError> argOnError, Dictionary<string, string> argAnalyticsCustomHeader = null);
 
         Task Emit(EmitRequest argRequest, Action<EmitResponse> argOnSuccess,
             Action<CloudFetcherError> argOnError);
@@ -60,7 +60,7 @@ namespace GARTARO.C1.Cloud.BriviVelLive
             Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken);
 
         Task Thumbnail(string argLiveSessionUuid, Action<byte[]> argOnSuccess,
-            Action<CloudFetcherError> argOnError, CancellationToken argCancelationToken);
+            Action<CloudFetcherError> argOnError, CancellationToken argCancellationToken);
 
         Task ProjectThumbnail(string argLiveProjectUuid, Action<byte[]> argOnSuccess,
             Action<CloudFetcherError> argOnError, CancellationToken argCancellationToken);
