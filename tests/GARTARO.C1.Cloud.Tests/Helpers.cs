@@ -180,7 +180,7 @@ namespace GARTARO.C1.Cloud.Tests
 
         public ITokenFetcher CreateFetcherNoForceRefresh() => this;
 
-        public Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess,
+        public Task GetToken(string argClientId, string argRegistrationKey, Action<IdentityResponse> argSuccess,
             Action<ActivationResponseEnum> argError, bool argShowLoginDialogIfNeeded = true)
         {
             if (Throws != null)

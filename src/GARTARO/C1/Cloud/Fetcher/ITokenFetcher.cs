@@ -11,6 +11,6 @@ namespace GARTARO.C1.Cloud.Fetcher
 		/// Outcome is delivered through argSuccess or argError; the flag controls whether a login
 		/// dialog may appear.
 		/// </summary>
-		Task GetToken(string argClientId, string argRegKey, Action<IdentityResponse> argSuccess, Action<ActivationResponseEnum> argError, bool argShowLoginDialogIfNeeded = true);
+		Task GetToken(string argClientId, string argRegistrationKey, Action<IdentityResponse> argSuccess, Action<ActivationResponseEnum> argError, bool argShowLoginDialogIfNeeded = true);
 	}
 }

@@ -188,7 +188,7 @@ namespace GARTARO.C1.Cloud.Fetcher
         }
 
         private async Task DisplayUserInfoDialog(string argClientId
-            , string argRegKey
+            , string argRegistrationKey
             , Action<IdentityResponse> argSuccess
             , Action<ActivationResponseEnum> argError
             , ActivationResponseEnum argResponse)
@@ -202,7 +202,7 @@ namespace GARTARO.C1.Cloud.Fetcher
                     {
                         // After a successful sign-in, the whole flow runs again, so the new token
                         // goes through the same silent acquisition and claim check.
-                        await GetToken(argClientId, argRegKey, argSuccess, argError, true);
+                        await GetToken(argClientId, argRegistrationKey, argSuccess, argError, true);
                     }
 
                     break;
