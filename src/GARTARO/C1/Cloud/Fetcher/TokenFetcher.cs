@@ -90,13 +90,11 @@ namespace GARTARO.C1.Cloud.Fetcher
                     {
                         argError(errorResponse);
                     }
-                    return;
                 },
                 argSuccessResponse =>
                 {
                     showWarningDialog = false;
                     identityResponse = argSuccessResponse;
-                    return;
                 },
                 m_forceRefreshToken);
 
@@ -149,12 +147,10 @@ namespace GARTARO.C1.Cloud.Fetcher
                     argErrorCode =>
                     {
                         argError(ActivationResponseEnum.CorruptedTokenCache);
-                        return;
                     },
                     argSuccessResponse =>
                     {
                         argSuccess(argSuccessResponse);
-                        return;
                     },
                     true);
             }
